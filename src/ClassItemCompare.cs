@@ -63,13 +63,13 @@ namespace TaskManager
                 iResult = 1;
             }
 			
-            if (itemA == itemB)
+            else if (itemA == itemB)
             {
                 iResult = 0;
             }
 
 			// if both rows have the column to be compared
-			if(Column < itemA.SubItems.Count && Column < itemB.SubItems.Count)
+			else if(Column < itemA.SubItems.Count && Column < itemB.SubItems.Count)
 			{
 				// parse as DateTime
 				DateTime aDate;

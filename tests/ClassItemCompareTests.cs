@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using TaskManager;
@@ -55,5 +56,15 @@ public class ClassItemCompareTests
 	public void MissingColumnComparesEqual()
 	{
 		Assert.Equal("b,a", Sorted(new ClassItemCompare(1), "0\tb\t1", "0\ta"));
+	}
+
+	[Theory]
+	[InlineData(true, ",a,b")]
+	[InlineData(false, "b,a,")]
+	public void NullItemIsSmallest(bool bAscending, string sExpected)
+	{
+		ArrayList list = new ArrayList { new ListViewItem("b"), null, new ListViewItem("a") };
+		list.Sort(new ClassItemCompare(0, bAscending, false));
+		Assert.Equal(sExpected, string.Join(",", list.Cast<ListViewItem>().Select(i => i == null ? "" : i.Text)));
 	}
 }
