@@ -49,7 +49,7 @@ namespace TaskManager
 			ListViewItem itemA = a as ListViewItem;
 			ListViewItem itemB = b as ListViewItem;
 			
-			// If both lvi == default(ListViewItem), then the result is 0, and lvi1 > lvi2 if lvi1 is not the default(ListViewItem).
+			// Two null items compare equal, and a null item sorts before one that is not null.
             if (itemA == null && itemB == null)
             {
                 iResult = 0;
